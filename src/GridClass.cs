@@ -588,9 +588,9 @@ namespace CommonAccess
             // string longer than 18 characters has no unit to map to.
             string[] sunit = { "分", "角", "元", "拾", "佰", "仟", "万", "拾", "佰", "仟", "亿", "拾", "佰", "仟", "兆", "拾", "佰", "仟" };
             string[] sbit = { "零", "壹", "贰", "叁", "肆", "伍", "陆", "柒", "捌", "玖" };
-            // The default ToString() drops trailing zeros and any fraction, so 12.5 gives "125"
-            // and 12 gives "12". The units then shift with the digit count.
-            string str = numble.ToString();
+            // The amount is written with exactly two decimals, so that the last digit lines up
+            // with 分: 12.5 gives "12.50".
+            string str = numble.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
             string result = "";
             int dot = str.IndexOf(".");
             if (dot != -1)
@@ -1005,7 +1005,10 @@ namespace CommonAccess
 
                 object o = System.Activator.CreateInstance(tbus, null);
                 //调用方法
-                oper.Invoke(o, new object[] { ent, errString, CreateOrModifyId });
+                object[] args = new object[] { ent, errString, CreateOrModifyId };
+                oper.Invoke(o, args);
+                // A delete method reports its error through its ref parameter, which lands in args.
+                errString = (string)args[1];
 
                 // The row is removed from the grid only when errString is empty after the call.
                 // Otherwise the text is shown to the user.
