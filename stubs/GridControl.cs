@@ -17,7 +17,8 @@ namespace DevExpress.XtraGrid
             FindBox = new TextBox { Visible = false, Dock = DockStyle.Top };
             FindBox.TextChanged += (sender, e) =>
             {
-                if (MainView != null)
+                // 由 FindFilterText 写入查找框时两者已相同，不再重复设置
+                if (MainView != null && MainView.FindFilterText != FindBox.Text)
                 {
                     MainView.FindFilterText = FindBox.Text;
                 }
