@@ -111,8 +111,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void OnRowChanged(object sender, DataRowChangeEventArgs e)
         {
-            // 改写单元格值不重新排列行
-            if (e.Action != DataRowAction.Change)
+            // 改写单元格值不重新排列行；AcceptChanges 的提交也不改变显示哪些行（删除的行已在 RowDeleted 时去掉）
+            if (e.Action != DataRowAction.Change && e.Action != DataRowAction.Commit)
             {
                 RefreshRows();
             }
