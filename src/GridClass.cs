@@ -1376,18 +1376,18 @@ namespace CommonAccess
 
             switch (HeardAlign)
             {
-                // Top maps to BrickAlignment.Far, and Bottom maps to Near, for both header and
+                // Top maps to BrickAlignment.Near, and Bottom maps to Far, for both header and
                 // footer.
-                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far;break;
+                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near;break;
                 case PrintVAlign.Middle: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Header.LineAlignment =DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Header.LineAlignment =DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             switch (FooterAlign)
             {
-                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
+                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
                 case PrintVAlign.Middle: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Footer.LineAlignment=DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Footer.LineAlignment=DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             // The document is built before the preview or print call, so later changes to the grid
@@ -1435,16 +1435,16 @@ namespace CommonAccess
 
             switch (HeardAlign)
             {
-                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
+                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
                 case PrintVAlign.Middle: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             switch (FooterAlign)
             {
-                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
+                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
                 case PrintVAlign.Middle: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             link.CreateDocument();
@@ -1489,16 +1489,16 @@ namespace CommonAccess
 
             switch (HeardAlign)
             {
-                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
+                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
                 case PrintVAlign.Middle: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             switch (FooterAlign)
             {
-                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
+                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
                 case PrintVAlign.Middle: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             // Landscape is set both on the link and on the printing system's page settings.
@@ -1545,16 +1545,16 @@ namespace CommonAccess
 
             switch (HeardAlign)
             {
-                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
+                case PrintVAlign.Top: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
                 case PrintVAlign.Middle: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             switch (FooterAlign)
             {
-                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
+                case PrintVAlign.Top: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
                 case PrintVAlign.Middle: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center; break;
-                case PrintVAlign.Bottom: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Near; break;
+                case PrintVAlign.Bottom: phf.Footer.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Far; break;
             }
 
             ps.PageSettings.Landscape = isLandscape;
