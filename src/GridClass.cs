@@ -1451,6 +1451,8 @@ namespace CommonAccess
 
             // The document is sent straight to the printer without a preview.
             ps.Print();
+            link.Dispose();
+            ps.Dispose();
         }
         /// <summary>
         /// 打印
@@ -1507,6 +1509,8 @@ namespace CommonAccess
             link.CreateDocument();
 
             ps.Print();
+            link.Dispose();
+            ps.Dispose();
         }
         /// <summary>
         /// 打印

@@ -36,7 +36,7 @@ namespace DevExpress.XtraPrinting
         public bool Landscape { get; set; }
     }
 
-    public class PrintingSystem
+    public class PrintingSystem : Component
     {
         Form previewForm;
         TextBox previewText;
@@ -73,7 +73,7 @@ namespace DevExpress.XtraPrinting
 
 namespace DevExpress.XtraPrintingLinks
 {
-    public class PrintableComponentLink
+    public class PrintableComponentLink : Component
     {
         readonly PrintingSystem ps;
 
