@@ -842,8 +842,8 @@ namespace CommonAccess
                 //暂存当前记录
                 string tmp = DeGetRowCellValue(gv, -1, colName);
                 //获取后一行记录
-                string tmpPrv = DeGetRowCellValue(gv, iRow + 1, colName);
-                DeSetRowCellValue(gv, -1, colName, tmpPrv);
+                string tmpNext = DeGetRowCellValue(gv, iRow + 1, colName);
+                DeSetRowCellValue(gv, -1, colName, tmpNext);
                 DeSetRowCellValue(gv, iRow + 1, colName, tmp);
                 if (sortOrder == SortOrder.Ascending)
                 {
@@ -875,8 +875,8 @@ namespace CommonAccess
                 //暂存当前记录
                 string tmp = DeGetRowCellValue(gv, -1, colIndex);
                 //获取后一行记录
-                string tmpPrv = DeGetRowCellValue(gv, iRow + 1, colIndex);
-                DeSetRowCellValue(gv, -1, colIndex, tmpPrv);
+                string tmpNext = DeGetRowCellValue(gv, iRow + 1, colIndex);
+                DeSetRowCellValue(gv, -1, colIndex, tmpNext);
                 DeSetRowCellValue(gv, iRow + 1, colIndex, tmp);
                 if (sortOrder == SortOrder.Ascending)
                 {
