@@ -1048,15 +1048,15 @@ namespace CommonAccess
             dataTable.AcceptChanges();
 
             //移动记录
-            int[] indies = grv.GetSelectedRows();
+            int[] indices = grv.GetSelectedRows();
             // Here row handles are used directly as DataTable row indexes, so the view must show
             // rows in table order, with no sorting, filtering or grouping. A selection that
             // already sits at the top is left alone.
-            if (indies.Length == 1 && indies[0] == 0)
+            if (indices.Length == 1 && indices[0] == 0)
             {
                 return;
             }
-            else if (indies.Length == 2 && indies[0] == 0 && indies[1] == 1)
+            else if (indices.Length == 2 && indices[0] == 0 && indices[1] == 1)
             {
                 return;
             }
@@ -1065,12 +1065,12 @@ namespace CommonAccess
             List<object[]> DestList = new List<object[]>();
 
             //暂存原始记录
-            for (int i = indies.Length - 1; i >= 0; i--)
+            for (int i = indices.Length - 1; i >= 0; i--)
             {
                 // Rows are stored last-selected first. Because each one is then inserted at
                 // position 0, the group keeps its original order. For example, selected rows 2 and
                 // 4 are stored as [4, 2] and reinserted as row 2, then row 4, at the top.
-                DestList.Add(dataTable.Rows[indies[i]].ItemArray);
+                DestList.Add(dataTable.Rows[indices[i]].ItemArray);
             }
 
             // The values were copied out as ItemArray beforehand because deleting the rows
@@ -1118,27 +1118,27 @@ namespace CommonAccess
             dataTable.AcceptChanges();
 
             //移动记录
-            int[] indies = grv.GetSelectedRows();
-            if (indies.Length == 0)
+            int[] indices = grv.GetSelectedRows();
+            if (indices.Length == 0)
             {
                 return;
             }
-            else if (indies.Length == 1 && indies[0] == 0)
+            else if (indices.Length == 1 && indices[0] == 0)
             {
                 return;
             }
-            else if (indies.Length == 2 && indies[0] == 0 && indies[1] == 1)
+            else if (indices.Length == 2 && indices[0] == 0 && indices[1] == 1)
             {
                 return;
             }
-            else if (indies.Length == 2 && indies[0] == 0)
+            else if (indices.Length == 2 && indices[0] == 0)
             {
                 // A selection that includes row 0 cannot move up by one, so the whole selection is
                 // sent to the top instead.
                 DeSetRecordMoveTop(grd, grv);
                 return;
             }
-            else if (indies.Length >= 2 && indies[0] == 0)
+            else if (indices.Length >= 2 && indices[0] == 0)
             {
                 DeSetRecordMoveTop(grd, grv);
                 return;
@@ -1149,15 +1149,15 @@ namespace CommonAccess
             List<object[]> DestList = new List<object[]>();
 
             //暂存原始记录
-            for (int i = indies.Length - 1; i >= 0; i--)
+            for (int i = indices.Length - 1; i >= 0; i--)
             {
                 // The rows are stored in reverse selection order. Repeated InsertAt at the same
                 // prvIdx then restores their original order just above the old previous row.
-                DestList.Add(dataTable.Rows[indies[i]].ItemArray);
+                DestList.Add(dataTable.Rows[indices[i]].ItemArray);
             }
 
             //前一位位置
-            int prvIdx = indies[0] - 1;
+            int prvIdx = indices[0] - 1;
 
             grv.DeleteSelectedRows();
 
@@ -1203,15 +1203,15 @@ namespace CommonAccess
             dataTable.AcceptChanges();
 
             //移动记录
-            int[] indies = grv.GetSelectedRows();
+            int[] indices = grv.GetSelectedRows();
 
             // A selection that already ends at the last row, as one row or as the last two rows,
             // is left where it is.
-            if (indies.Length == 1 && indies[0] == grv.DataRowCount - 1)
+            if (indices.Length == 1 && indices[0] == grv.DataRowCount - 1)
             {
                 return;
             }
-            else if (indies.Length == 2 && indies[0] == grv.DataRowCount - 2 && indies[1] == grv.DataRowCount - 1)
+            else if (indices.Length == 2 && indices[0] == grv.DataRowCount - 2 && indices[1] == grv.DataRowCount - 1)
             {
                 return;
             }
@@ -1219,11 +1219,11 @@ namespace CommonAccess
             List<object[]> DestList = new List<object[]>();
 
             //暂存原始记录
-            for (int i = 0; i < indies.Length; i++)
+            for (int i = 0; i < indices.Length; i++)
             {
                 // Here the rows are kept in selection order, because appending with Rows.Add puts
                 // each one after the previous one.
-                DestList.Add(dataTable.Rows[indies[i]].ItemArray);
+                DestList.Add(dataTable.Rows[indices[i]].ItemArray);
             }
 
             grv.DeleteSelectedRows();
@@ -1242,7 +1242,7 @@ namespace CommonAccess
             dataTable.AcceptChanges();
 
             //选中数据行
-            grv.FocusedRowHandle = grv.DataRowCount - indies.Length;
+            grv.FocusedRowHandle = grv.DataRowCount - indices.Length;
 
             grv.ClearSelection();
         }
@@ -1265,28 +1265,28 @@ namespace CommonAccess
             dataTable.AcceptChanges();
 
             //移动记录
-            int[] indies = grv.GetSelectedRows();
-            if (indies.Length == 0)
+            int[] indices = grv.GetSelectedRows();
+            if (indices.Length == 0)
             {
                 return;
             }
-            else if (indies.Length == 1 && indies[0] == grv.DataRowCount - 1)
+            else if (indices.Length == 1 && indices[0] == grv.DataRowCount - 1)
             {
                 return;
             }
-            else if (indies.Length == 2 &&
-                indies[0] == grv.DataRowCount - 2 && indies[1] == grv.DataRowCount - 1)
+            else if (indices.Length == 2 &&
+                indices[0] == grv.DataRowCount - 2 && indices[1] == grv.DataRowCount - 1)
             {
                 return;
             }
-            else if (indies.Length == 2 && indies[1] == grv.DataRowCount - 1)
+            else if (indices.Length == 2 && indices[1] == grv.DataRowCount - 1)
             {
                 // A selection whose last row is already at the bottom cannot move down by one, so
                 // the whole selection is sent to the bottom.
                 DeSetRecordMoveBottom(grd, grv);
                 return;
             }
-            else if (indies.Length >= 2 && indies[indies.Length - 1] == grv.DataRowCount - 1)
+            else if (indices.Length >= 2 && indices[indices.Length - 1] == grv.DataRowCount - 1)
             {
                 DeSetRecordMoveBottom(grd, grv);
                 return;
@@ -1296,13 +1296,13 @@ namespace CommonAccess
             List<object[]> DestList = new List<object[]>();
 
             //暂存原始记录
-            for (int i = 0; i < indies.Length; i++)
+            for (int i = 0; i < indices.Length; i++)
             {
-                DestList.Add(dataTable.Rows[indies[i]].ItemArray);
+                DestList.Add(dataTable.Rows[indices[i]].ItemArray);
             }
 
             //后一位位置
-            int nextIdx = indies[indies.Length - 1] + 1;
+            int nextIdx = indices[indices.Length - 1] + 1;
 
             // When the row below the selection is the last row, moving down by one is the same as
             // moving to the bottom.
@@ -1325,7 +1325,7 @@ namespace CommonAccess
                 // After the delete, the row that was at nextIdx sits at nextIdx - count. Inserting
                 // from nextIdx - count + 1 puts the group right after it. For example, with rows 1
                 // and 2 selected out of 6, nextIdx is 3, and the rows are reinserted at 2 and 3.
-                dataTable.Rows.InsertAt(dr, nextIdx - indies.Length + 1 + i);
+                dataTable.Rows.InsertAt(dr, nextIdx - indices.Length + 1 + i);
             }
 
             dataTable.AcceptChanges();
