@@ -176,7 +176,7 @@ namespace CommonAccess
                     gv.SetRowCellValue(row, gv.Columns[colName],false);
                 }
                 else {
-                    gv.SetRowCellValue(row, gv.Columns[colName], true); ;
+                    gv.SetRowCellValue(row, gv.Columns[colName], true);
                 }
             }
         }
@@ -427,8 +427,7 @@ namespace CommonAccess
         public static void SetSmallSumCol(GridView gv,int col)
         {
             
-            GridGroupSummaryItem summaryRow =null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.DisplayFormat = "小计：";
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Custom;          
             // The item has no FieldName. It only places the caption under this column in each
@@ -444,8 +443,7 @@ namespace CommonAccess
         public static void SetSmallSumCol(GridView gv, string colName)
         {
 
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.DisplayFormat = "小计：";
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Custom;
             summaryRow.ShowInGroupColumnFooter = gv.Columns[colName];
@@ -459,8 +457,7 @@ namespace CommonAccess
         public static void SetSmallSumCol(GridView gv, string colName,string contextName)
         {
 
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.DisplayFormat = contextName+"：";
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Custom;
             summaryRow.ShowInGroupColumnFooter = gv.Columns[colName];
@@ -476,8 +473,7 @@ namespace CommonAccess
         public static void SetColSmallSum(GridView gv, string colName, int col, bool ShowY)
         {
 
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             // The field summed comes from colName, while the column footer it appears under comes
             // from col, so the two may differ.
             summaryRow.FieldName = colName;
@@ -498,8 +494,7 @@ namespace CommonAccess
         public static void SetColSmallSum(GridView gv, string colName, bool ShowY)
         {
 
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.FieldName = colName;
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Sum;
             if (ShowY)
@@ -518,8 +513,7 @@ namespace CommonAccess
         public static void SetGroupRowCount(GridView gv, string colName, int col)
         {
 
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.FieldName = colName;
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Count;
             summaryRow.ShowInGroupColumnFooter = gv.Columns[col];
@@ -534,8 +528,7 @@ namespace CommonAccess
         public static void SetGroupRowCount(GridView gv, string colName,string Format)
         {
 
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.DisplayFormat = Format;
             summaryRow.FieldName = colName;
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Count;
@@ -550,8 +543,7 @@ namespace CommonAccess
         public static void SetGroupRowCount(GridView gv, string colName)
         {
 
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.FieldName = colName;
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Count;
             summaryRow.ShowInGroupColumnFooter = gv.Columns[colName];
@@ -565,8 +557,7 @@ namespace CommonAccess
         public static void ConvertMoneyUpper(GridView gv, string colName)
         {
            
-            GridGroupSummaryItem summaryRow = null;
-            summaryRow = new GridGroupSummaryItem();
+            GridGroupSummaryItem summaryRow = new GridGroupSummaryItem();
             summaryRow.FieldName = colName;
             summaryRow.SummaryType = DevExpress.Data.SummaryItemType.Custom;   
             // The display format is set to the fixed text "ff" on a custom group summary for this
