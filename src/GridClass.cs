@@ -266,8 +266,7 @@ namespace CommonAccess
             char[] chr = splitter.ToCharArray();
             // Each character of splitter is a separate separator, so ",;" splits on either one.
             // Adjacent separators produce empty entries.
-            string[] split = msg.Split(chr);
-            return split;
+            return msg.Split(chr);
         }
         /// <summary>
         /// 设置列宽
@@ -588,7 +587,7 @@ namespace CommonAccess
             {
                 // The decimal point is removed so that every remaining character is a digit that
                 // lines up with one unit in sunit.
-                str = str.Remove(str.IndexOf("."), 1);
+                str = str.Remove(dot, 1);
             }
             // i counts down from the string length, so str[str.Length - i] walks the digits left
             // to right while sunit[i - 1] walks the units from high to low.
